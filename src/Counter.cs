@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Counter
+{
+
+	public int nrHintCt;
+	public bool usedFB;
+	public bool usedFBBonus;
+
+}

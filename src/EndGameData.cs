@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EndGameData 
+{
+
+	public int endHint;
+	public int endGameCount;
+
+}

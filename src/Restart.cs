@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.IO;
+using UnityEngine.SceneManagement;
+using System.Runtime.Serialization.Formatters.Binary;
+
+public class Restart : MonoBehaviour {
+	public static int endHint;
+	public static int endGameCount;
+
+	void Start ()
+	{
+		LoadEnd ();
+		endHint = QuestionGen.nrHint + 50 - 3;
+		SaveEnd ();
+
+		QuestionGen.LoadHints ();
+		MenuControl.nrHintMenu = endHint;
+		QuestionGen.SaveHints ();
+
+        File.Delete(Application.persistentDataPath + "/luxxx.clf");
+	}
+
+	public void Delete ()
+	{
+		SceneManager.LoadScene ("Menu");
+	}
+
+	public static void SaveEnd ()
+	{
+
+		BinaryFormatter bf = new BinaryFormatter ();
+		FileStream file = File.Create (Application.persistentDataPath + "/asdww.clf");
+
+		EndGameData numHint = new EndGameData ();
+		numHint.endGameCount = (endGameCount + 1);
+		numHint.endHint = endHint;
+		bf.Serialize (file, numHint);
+
+		file.Close ();
+	}
+
+	public static void LoadEnd ()
+	{
+
+		if (File.Exists (Application.persistentDataPath + "/asdww.clf"))
+		{
+			BinaryFormatter bf = new BinaryFormatter ();
+			FileStream file = File.Open (Application.persistentDataPath + "/asdww.clf", FileMode.Open);
+			EndGameData numHint = (EndGameData)bf.Deserialize (file);
+
+			endHint = numHint.endHint;
+			endGameCount = numHint.endGameCount;
+			file.Close ();
+
+		}
+
+	}
+
+}
