@@ -73,8 +73,8 @@ public class QuestionGen : MonoBehaviour {
 			}
 		}
 		AddHints ();
-		HintNrDisplay.text = nrHint.ToString ();
 		SetCurrentQuestion ();
+		HintNrDisplay.text = nrHint.ToString ();
 		Save ();
 	}
 
