@@ -15,7 +15,7 @@ static class Program
 
 	static void Main (string[] args)
 	{
-		Application.persistentDataPath = args.Length > 0 ? args [0] : ".";
+		Application.persistentDataPath = System.IO.Directory.CreateDirectory (args.Length > 0 ? args [0] : ".").FullName;
 		SceneManager.LoadScene ("Menu");
 		Frame ();
 		string line;

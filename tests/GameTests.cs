@@ -50,7 +50,7 @@ public class GameTests
 {
 	static string NewFolder ()
 	{
-		return Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ())).FullName;
+		return Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ());
 	}
 
 	[Fact]
