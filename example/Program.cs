@@ -37,8 +37,10 @@ static class Program
 			Console.WriteLine ("no button " + line);
 		else if (!target.activeInHierarchy || !target.GetComponent<Button> ().interactable)
 			Console.WriteLine (target.name + " is hidden or disabled");
-		else
+		else {
+			GameObject.Find ("click sound")?.GetComponent<AudioSource> ().Play ();
 			target.GetComponent<Button> ().onClick ();
+		}
 	}
 
 	// The screen with the routines midway, then each routine run to its end and the scene asked for loaded.
