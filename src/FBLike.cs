@@ -31,7 +31,7 @@ public class FBLike : MonoBehaviour {
 	{
 		FBBonus.CrossFadeAlpha (255, 1, false);
 		yield return new WaitForSeconds (1f);
-		FBBonus.CrossFadeAlpha (1, 1, false);
+		FBBonus.CrossFadeAlpha (0, 1, false);
 	}
 
 	public void GoToFB ()

@@ -117,7 +117,7 @@ public class QuestionGen : MonoBehaviour {
 				HintButton.SetActive (false);
 			}
 
-			if ((unanswerdQuestionsIndex.Count() +1) % 10 == 0)
+			if (!saveGame && (unanswerdQuestionsIndex.Count() +1) % 10 == 0)
 			{
 				nrHint += 2;
 			}
@@ -129,7 +129,7 @@ public class QuestionGen : MonoBehaviour {
 	{
 		Raspuns.CrossFadeAlpha (225, 1, true);
 		yield return new WaitForSeconds (timeDelayed);
-		Raspuns.CrossFadeAlpha (1, 1, true);
+		Raspuns.CrossFadeAlpha (0, 1, true);
 
 	}
 
@@ -139,7 +139,7 @@ public class QuestionGen : MonoBehaviour {
 		AnswerSound.Play ();
 		currentQuestionIndex = -1;
 		yield return new WaitForSeconds (timeDelayed);
-		Raspuns.CrossFadeAlpha (1, 1, true);
+		Raspuns.CrossFadeAlpha (0, 1, true);
 		yield return new WaitForSeconds (timeDelayed / 1.2f);
 		SceneManager.LoadScene ("MainGame");
 		HintButton.SetActive (true);

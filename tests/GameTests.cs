@@ -61,7 +61,7 @@ public class GameTests
 		Assert.Contains ("hints: 3", game.Screen);
 		string answer = game.Answer;
 		foreach (string wrong in new[] { "nothing", "" }) {
-			Assert.Contains ("result: wrong", game.Type (wrong));
+			Assert.Contains ("result: wrong (alpha 0)", game.Type (wrong));
 			Assert.DoesNotContain ("2/ 10", game.Screen);
 		}
 		Assert.Contains ("result: correct", game.Type (answer.ToUpper ()));
@@ -125,6 +125,8 @@ public class GameTests
 				game.Type (game.Answer);
 			Assert.Contains ("progress: 10/ 10", game.Screen);
 			Assert.Contains ("hints: 5", game.Screen);
+			game.Type ("back");
+			Assert.Contains ("hints: 5", game.Type ("play"));
 			Assert.Contains ("== EndGame", game.Type (game.Answer));
 			Assert.Contains ("== Menu", game.Type ("menu"));
 		}
