@@ -49,7 +49,7 @@ public class QuestionGen : MonoBehaviour {
 	public Button Done;
 	public Button HintButon;
 
-	public static int i;
+	public static int pictureIndex;
 
 	public Text Progress;
 
@@ -86,7 +86,7 @@ public class QuestionGen : MonoBehaviour {
         {
 			
 			SceneManager.LoadScene ("EndGame");
-			i = 0;
+			pictureIndex = 0;
 			currentQuestionIndex = -1;
 			unanswerdQuestionsIndex.Clear ();
 			
@@ -110,9 +110,9 @@ public class QuestionGen : MonoBehaviour {
 			spriteArray [0] = currentQuestion.p2;
 			spriteArray [1] = currentQuestion.p3;
 			spriteArray [2] = currentQuestion.p4;
-			Poza1.sprite = spriteArray [i];
+			Poza1.sprite = spriteArray [pictureIndex];
 
-			if (i == 2)
+			if (pictureIndex == 2)
 			{
 				HintButton.SetActive (false);
 			}
@@ -159,7 +159,7 @@ public class QuestionGen : MonoBehaviour {
 			HintButon.interactable = false;
 			unanswerdQuestions.Remove (currentQuestion);
 			unanswerdQuestionsIndex.Add (currentQuestionIndex);
-			i = 0;
+			pictureIndex = 0;
 
 			StartCoroutine (FlashImageR ());
 		}
@@ -181,14 +181,14 @@ public class QuestionGen : MonoBehaviour {
 			
 			nrHint--;
 			HintNrDisplay.text = nrHint.ToString ();
-			if (i < 3) 
+			if (pictureIndex < 3) 
 			{
-				Poza1.sprite = spriteArray [i + 1];
-				if (i == 1) 
+				Poza1.sprite = spriteArray [pictureIndex + 1];
+				if (pictureIndex == 1) 
 				{
 					HintButton.SetActive (false);
 				}
-				i++;
+				pictureIndex++;
 
 			} 
 
@@ -218,7 +218,7 @@ public class QuestionGen : MonoBehaviour {
 		Saves save = new Saves();
 		int j = unanswerdQuestions.Count();
         
-		save.i = i;
+		save.i = pictureIndex;
         save.hint = nrHint;
 		save.currentQuestionIndex = currentQuestionIndex;
 		save.unanswerdQuestionIndex = unanswerdQuestionsIndex.ToArray();
@@ -238,7 +238,7 @@ public class QuestionGen : MonoBehaviour {
             FileStream file = File.Open(Application.persistentDataPath + "/luxxx.clf", FileMode.Open);
             Saves save = (Saves)bf.Deserialize(file);
             
-            i = save.i;
+            pictureIndex = save.i;
             nrHint = save.hint;
             currentQuestionIndex = save.currentQuestionIndex;
             unanswerdQuestionsIndex = save.unanswerdQuestionIndex.ToList();
