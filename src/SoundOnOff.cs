@@ -9,7 +9,7 @@ public class SoundOnOff : MonoBehaviour {
 	public Image SoundControl;
 	public Sprite on;
 	public Sprite off;
-	private int i;
+	private int soundSetting;
 
 	public static bool currentSoundState = true;
 	public AudioSource SoundM;
@@ -19,8 +19,8 @@ public class SoundOnOff : MonoBehaviour {
 		SoundManager = GameObject.Find ("SoundManager");
 		SoundM = SoundManager.GetComponent<AudioSource> ();
 
-		i = PlayerPrefs.GetInt ("sound", i);
-		if (i == 0) {
+		soundSetting = PlayerPrefs.GetInt ("sound", soundSetting);
+		if (soundSetting == 0) {
 			currentSoundState = true;
 		} else {
 			currentSoundState = false;
@@ -52,12 +52,12 @@ public class SoundOnOff : MonoBehaviour {
 
 	private void Save () {
 		if (currentSoundState) {
-			i = 1;
+			soundSetting = 1;
 		} else {
 
-			i = 0;
+			soundSetting = 0;
 		}
-		PlayerPrefs.SetInt ("sound", i);
+		PlayerPrefs.SetInt ("sound", soundSetting);
 		PlayerPrefs.Save ();
 	}
 

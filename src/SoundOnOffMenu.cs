@@ -9,7 +9,7 @@ public class SoundOnOffMenu : MonoBehaviour {
 	public GameObject SoundManager;
 
 	public AudioSource SoundM;
-	private int i;
+	private int soundSetting;
 
 	
 	// Use this for initialization
@@ -18,8 +18,8 @@ public class SoundOnOffMenu : MonoBehaviour {
 		SoundM = SoundManager.GetComponent<AudioSource> ();
 
 		 
-		i = PlayerPrefs.GetInt ("sound", i);
-		if (i == 0) {
+		soundSetting = PlayerPrefs.GetInt ("sound", soundSetting);
+		if (soundSetting == 0) {
             ButtonSoundManager.SetActive (false);
             SoundM.mute = true;
 		} else {
