@@ -32,10 +32,10 @@ public class Restart : MonoBehaviour {
 		BinaryFormatter bf = new BinaryFormatter ();
 		FileStream file = File.Create (Application.persistentDataPath + "/asdww.clf");
 
-		EndGameData numHint = new EndGameData ();
-		numHint.endGameCount = (endGameCount + 1);
-		numHint.endHint = endHint;
-		bf.Serialize (file, numHint);
+		EndGameData endGameData = new EndGameData ();
+		endGameData.endGameCount = (endGameCount + 1);
+		endGameData.endHint = endHint;
+		bf.Serialize (file, endGameData);
 
 		file.Close ();
 	}
@@ -47,10 +47,10 @@ public class Restart : MonoBehaviour {
 		{
 			BinaryFormatter bf = new BinaryFormatter ();
 			FileStream file = File.Open (Application.persistentDataPath + "/asdww.clf", FileMode.Open);
-			EndGameData numHint = (EndGameData)bf.Deserialize (file);
+			EndGameData endGameData = (EndGameData)bf.Deserialize (file);
 
-			endHint = numHint.endHint;
-			endGameCount = numHint.endGameCount;
+			endHint = endGameData.endHint;
+			endGameCount = endGameData.endGameCount;
 			file.Close ();
 
 		}
