@@ -100,8 +100,7 @@ public class QuestionGen : MonoBehaviour {
 
 			if (currentQuestionIndex == -1)
 			{
-				int tRandom = Random.Range (0, unanswerdQuestions.Count);
-				currentQuestionIndex = tRandom;
+				currentQuestionIndex = Random.Range (0, unanswerdQuestions.Count);
 				saveGame = false;
 			}
 
@@ -216,7 +215,6 @@ public class QuestionGen : MonoBehaviour {
         
         FileStream file = File.Create (Application.persistentDataPath + "/luxxx.clf");
 		Saves save = new Saves();
-		int j = unanswerdQuestions.Count();
         
 		save.i = pictureIndex;
         save.hint = nrHint;
@@ -243,10 +241,8 @@ public class QuestionGen : MonoBehaviour {
             currentQuestionIndex = save.currentQuestionIndex;
             unanswerdQuestionsIndex = save.unanswerdQuestionIndex.ToList();
 			
-			int j = unanswerdQuestionsIndex.Count();
-
 			unanswerdQuestions = questions.ToList<Question>();
-			for(int k=0; k < j; k++)
+			for(int k=0; k < unanswerdQuestionsIndex.Count(); k++)
 			{
 				unanswerdQuestions.RemoveAt(unanswerdQuestionsIndex[k]);
 			}
